@@ -44,8 +44,8 @@ namespace LORLETEC.LanguageDetector.Console
             var sentenceWords = sentenceToPredict.Split(new string[] { " " }, StringSplitOptions.RemoveEmptyEntries).ToList();
             var unlabelledDocument = new Document(sentenceWords);
 
-            // The prediction is computed but never printed or returned.
             var predictedLanguage = classifier.Predict(unlabelledDocument);
+            System.Console.WriteLine(predictedLanguage.Name);
         }
     }
 }
