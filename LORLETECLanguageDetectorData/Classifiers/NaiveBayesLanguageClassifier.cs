@@ -23,7 +23,7 @@ public class NaiveBayesLanguageClassifier : ILanguageClassifier
     private readonly List<Language> _languages;
     private readonly List<IDocumentProcessor> _processors;
     private readonly Dictionary<Language, double> _priors;
-    private readonly Dictionary<Language, Dictionary<string, double>> _likehoods;
+    private readonly Dictionary<Language, Dictionary<string, double>> _likelihoods;
     /// <summary>
     /// Every n-gram seen in any language; both smoothing and prediction range over this shared set.
     /// </summary>
@@ -44,7 +44,7 @@ public class NaiveBayesLanguageClassifier : ILanguageClassifier
             new PadWithWhitespacesDocumentProcessor()
         };
         _priors = new Dictionary<Language, double>();
-        _likehoods = new Dictionary<Language, Dictionary<string, double>>();
+        _likelihoods = new Dictionary<Language, Dictionary<string, double>>();
         _vocabulary = new HashSet<string>();
     }
 
@@ -143,12 +143,12 @@ public class NaiveBayesLanguageClassifier : ILanguageClassifier
             long vocabularySize =
                 _vocabulary.Sum(x => vocabularyLanguage.ContainsKey(x) ? (vocabularyLanguage[x] + 1) : 1);
 
-            if (!_likehoods.ContainsKey(language))
+            if (!_likelihoods.ContainsKey(language))
             {
-                _likehoods.Add(language, new Dictionary<string, double>());
+                _likelihoods.Add(language, new Dictionary<string, double>());
             }
 
-            Dictionary<string, double> likehoodsLanguage = _likehoods[language];
+            Dictionary<string, double> likelihoodsLanguage = _likelihoods[language];
 
             foreach (var term in _vocabulary)
             {
@@ -158,8 +158,8 @@ public class NaiveBayesLanguageClassifier : ILanguageClassifier
                 if (vocabularyLanguage.ContainsKey(term))
                     count = vocabularyLanguage[term] + 1;
                 // With a count of 4 and a denominator of 200, this gives log(0.02).
-                double likehood = Math.Log((double)count / vocabularySize);
-                likehoodsLanguage.Add(term, likehood);
+                double likelihood = Math.Log((double)count / vocabularySize);
+                likelihoodsLanguage.Add(term, likelihood);
             }
         }
     }
@@ -173,13 +173,13 @@ public class NaiveBayesLanguageClassifier : ILanguageClassifier
         foreach (var processor in _processors)
             document = processor.Process(document);
         
-        Dictionary<Language, double> probilities = new Dictionary<Language, double>();
+        Dictionary<Language, double> probabilities = new Dictionary<Language, double>();
 
         foreach (var language in _languages)
         {
             double probability = _priors[language];
             List<string> words = document.Words;
-            Dictionary<string, double> likehoods = _likehoods[language];
+            Dictionary<string, double> likelihoods = _likelihoods[language];
 
             for (int k = 2; k <= 4; k++)
             {
@@ -199,15 +199,15 @@ public class NaiveBayesLanguageClassifier : ILanguageClassifier
                         
                         // Adding logs multiplies the probabilities without underflow on long
                         // texts.
-                        probability += likehoods[sequence];
+                        probability += likelihoods[sequence];
                     }
                 }
             }
-            probilities.Add(language, probability);
+            probabilities.Add(language, probability);
         }
 
         KeyValuePair<Language, double> languageWithMaximumProbability =
-            probilities.MaxBy(kvp => kvp.Value);
+            probabilities.MaxBy(kvp => kvp.Value);
 
         Language predictedLanguage = languageWithMaximumProbability.Key;
 
