@@ -140,7 +140,7 @@ public class NaiveBayesLanguageClassifier : ILanguageClassifier
             Dictionary<string, long> vocabularyLanguage = _patterns[language];
             // Denominator is the total count plus one per vocabulary entry, so each language's
             // likelihoods sum to 1 over the shared vocabulary.
-            long vocabularySize =
+            long denominator =
                 _vocabulary.Sum(x => vocabularyLanguage.ContainsKey(x) ? (vocabularyLanguage[x] + 1) : 1);
 
             if (!_likelihoods.ContainsKey(language))
@@ -158,7 +158,7 @@ public class NaiveBayesLanguageClassifier : ILanguageClassifier
                 if (vocabularyLanguage.ContainsKey(term))
                     count = vocabularyLanguage[term] + 1;
                 // With a count of 4 and a denominator of 200, this gives log(0.02).
-                double likelihood = Math.Log((double)count / vocabularySize);
+                double likelihood = Math.Log((double)count / denominator);
                 likelihoodsLanguage.Add(term, likelihood);
             }
         }
