@@ -183,7 +183,6 @@ public class NaiveBayesLanguageClassifier : ILanguageClassifier
 
             for (int k = 2; k <= 4; k++)
             {
-                Dictionary<string, long> patterns = _patterns[language];
                 foreach (string word in words)
                 {
                     char[] characters = word.ToCharArray();
@@ -206,11 +205,6 @@ public class NaiveBayesLanguageClassifier : ILanguageClassifier
             probabilities.Add(language, probability);
         }
 
-        KeyValuePair<Language, double> languageWithMaximumProbability =
-            probabilities.MaxBy(kvp => kvp.Value);
-
-        Language predictedLanguage = languageWithMaximumProbability.Key;
-
-        return predictedLanguage;
+        return probabilities.MaxBy(kvp => kvp.Value).Key;
     }
 }
