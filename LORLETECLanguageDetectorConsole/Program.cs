@@ -20,7 +20,7 @@ namespace LORLETEC.LanguageDetector.Console
                 var language = new Language(languageName);
                 // Expects one corpus file per language code beside the executable, e.g.
                 // "corpus_fr.txt"; a missing file throws and stops the run.
-                var sentences = System.IO.File.ReadAllLines(AppContext.BaseDirectory + "/corpus_" + languageName + ".txt");
+                var sentences = File.ReadAllLines(AppContext.BaseDirectory + "/corpus_" + languageName + ".txt");
 
                 foreach (var sentence in sentences)
                 {
